@@ -63,7 +63,7 @@ namespace GeneXus.Programs
 			// VCDate returns 0 only for a date that parses in format 2. Any other result is
 			// treated as invalid, and the date is set to DateTime.MinValue so no stale value from
 			// a previous row remains.
-			if ( ! ( context.localUtil.VCDate( cgiGet( edtRepFecha_Internalname), 2) == 0 ) )
+			if ( context.localUtil.VCDate( cgiGet( edtRepFecha_Internalname), 2) == 0 )
 			{
 				A115RepFecha = context.localUtil.CToD( cgiGet( edtRepFecha_Internalname), 2);
 			}
