@@ -26,7 +26,7 @@ namespace GeneXus.Programs {
 
       void executePrivate( )
       {
-         AV9FechaHoraTexto = new DateTimeOffset(AV8FechaHora, TimeZoneInfo.Local.GetUtcOffset(AV8FechaHora)).ToString("yyyy-MM-dd'T'HH:mm:sszzz", System.Globalization.CultureInfo.InvariantCulture);
+         AV9FechaHoraTexto = AV8FechaHora.ToString("yyyy-MM-dd'T'HH:mm:sszzz", System.Globalization.CultureInfo.InvariantCulture);
       }
 
       public override void initialize( )
