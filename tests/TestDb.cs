@@ -34,11 +34,11 @@ static class TestDb
    }
 
    /// <summary>Runs the summary of company 1 for 2026-12-01, sequence 1.</summary>
-   public static string Summary( long empresaId = 1 )
+   public static string Summary( )
    {
       string xml, errormsg;
       bool error;
-      new crearresumenxmldgi().execute(empresaId, new DateTime(2026, 12, 1), 1, out xml, out errormsg, out error);
+      new crearresumenxmldgi().execute(1, new DateTime(2026, 12, 1), 1, out xml, out errormsg, out error);
       Assert.False(error, errormsg);
       return xml;
    }
