@@ -1,5 +1,5 @@
 -- The database of the daily summary, as SQLite runs it: sqlite3 resumen.db < src/schema.sql
--- Dates are kept as text 'yyyy-MM-dd' (a time may follow), amounts as decimal(17,2).
+-- Dates are kept as text 'yyyy-MM-dd' (a datetime has its time after it), amounts as decimal(17,2).
 
 -- A company that issues electronic invoices; its certificate (a PKCS#12 file) signs the summaries.
 CREATE TABLE Empresa (
@@ -19,7 +19,8 @@ CREATE TABLE TasaIVA (
   TasaIVAMinima decimal(6,3) NOT NULL,
   TasaIVABasica decimal(6,3) NOT NULL);
 
--- Each number of a CAE as it is used ('O') or voided ('A').
+-- Each number of a CAE as it is used ('O'), and once more if it is then voided ('A'): the used
+-- numbers include the voided ones, and the emitted ones are the used less the voided.
 CREATE TABLE FECAEUtilizado (
   EmpresaId          bigint     NOT NULL,
   CAERucE            bigint     NOT NULL,
@@ -27,18 +28,18 @@ CREATE TABLE FECAEUtilizado (
   CAESerie           varchar(2) NOT NULL,
   CAEDNro            int        NOT NULL,
   CAEUtilizadoNro    int        NOT NULL,
-  CAEUtilizadoFecha  datetime   NOT NULL,
+  CAEUtilizadoFecha  date       NOT NULL,
   CAEUtilizadoEstado char(1)    NOT NULL,
-  PRIMARY KEY (EmpresaId, CAERucE, CAETCFE, CAESerie, CAEDNro, CAEUtilizadoNro));
+  PRIMARY KEY (EmpresaId, CAERucE, CAETCFE, CAESerie, CAEDNro, CAEUtilizadoNro, CAEUtilizadoEstado));
 
 -- The header and totals of each electronic document (FECabEstado 'A' = approved).
 CREATE TABLE FECab (
   EmpresaId                 bigint        NOT NULL,
   FECabId                   bigint        NOT NULL,
-  FEFechaAlta               datetime      NOT NULL,
+  FEFechaAlta               date          NOT NULL,
   FECabEstado               char(1)       NOT NULL,
   FECabAptaResumen          smallint,
-  FECabFechaResumen         datetime,
+  FECabFechaResumen         date,
   FECabSuperaTope           smallint,
   FEIDDocTipoCFE            smallint,
   FEIDDocFchEmis            date,

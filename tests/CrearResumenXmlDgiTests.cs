@@ -41,7 +41,7 @@ public class CrearResumenXmlDgiTests
       Assert.Equal("219999820013", Text(doc, ns, "/Reporte/Caratula/RUCEmisor"));
       Assert.Equal("2026-12-01", Text(doc, ns, "/Reporte/Caratula/FechaResumen"));
       Assert.Equal("1", Text(doc, ns, "/Reporte/Caratula/SecEnvio"));
-      Assert.Equal("7", Text(doc, ns, "/Reporte/Caratula/CantComprobantes"));
+      Assert.Equal("8", Text(doc, ns, "/Reporte/Caratula/CantComprobantes"));
       Assert.Equal("1.0", doc.SelectSingleNode("/ns1:Reporte/ns1:Caratula/@version", ns).Value);
       Assert.Equal("1800", Text(doc, ns, "//Rsmn_Tck/RsmnData/Montos/Mnts_FyT_Item/TotMntTotal"));
 
@@ -51,7 +51,7 @@ public class CrearResumenXmlDgiTests
       signed.LoadXml(signature);
       Assert.True(signed.CheckSignature(new X509Certificate2("empresa.p12", "clave"), true));
 
-      Assert.Equal(1L, TestDb.Scalar("SELECT COUNT(*) FROM Resumen WHERE EmpresaId = 1 AND RepRUCEmisor = 219999820013 AND RepCantidadComprobantes = 7"));
+      Assert.Equal(1L, TestDb.Scalar("SELECT COUNT(*) FROM Resumen WHERE EmpresaId = 1 AND RepRUCEmisor = 219999820013 AND RepCantidadComprobantes = 8"));
       Assert.Equal(18L, TestDb.Scalar("SELECT COUNT(*) FROM ResumenTipoComp"));
       Assert.Equal(18L, TestDb.Scalar("SELECT COUNT(*) FROM ResumenTipoCompMontos"));
       Assert.Equal(1800m, Convert.ToDecimal(TestDb.Scalar("SELECT RepTotMntTotal FROM ResumenTipoCompMontos WHERE RepTpoCmp = 101")));
@@ -60,20 +60,21 @@ public class CrearResumenXmlDgiTests
    [Fact]
    public void Ranges_break_on_a_gap_and_a_series_change_and_voided_numbers_count_apart( )
    {
+      TestDb.Exec("INSERT INTO FECAEUtilizado VALUES (1, 219999820013, 101, 'A', 1, 11, '2026-12-01', 'O')");
       XmlNamespaceManager ns;
       XmlDocument doc = Parse(TestDb.Summary(), out ns);
 
       XmlNodeList used = doc.SelectNodes("//ns1:Rsmn_Tck/ns1:RsmnData/ns1:RngDocsUtil/ns1:RDU_Item", ns);
-      Assert.Equal(new[] {"A57", "A99", "B1213"}, new[] {used[0].InnerText, used[1].InnerText, used[2].InnerText});
+      Assert.Equal(new[] {"A59", "A1111", "B1213"}, new[] {used[0].InnerText, used[1].InnerText, used[2].InnerText});
       Assert.Equal(3, used.Count);
       Assert.Equal("A88", doc.SelectSingleNode("//ns1:Rsmn_Tck/ns1:RsmnData/ns1:RngDocsAnulados", ns).InnerText);
-      Assert.Equal("6", Text(doc, ns, "//Rsmn_Tck/RsmnData/CantDocsUtil"));
+      Assert.Equal("8", Text(doc, ns, "//Rsmn_Tck/RsmnData/CantDocsUtil"));
       Assert.Equal("1", Text(doc, ns, "//Rsmn_Tck/RsmnData/CantDocsAnulados"));
-      Assert.Equal("5", Text(doc, ns, "//Rsmn_Tck/RsmnData/CantDocsEmi"));
+      Assert.Equal("7", Text(doc, ns, "//Rsmn_Tck/RsmnData/CantDocsEmi"));
       Assert.Equal("1", Text(doc, ns, "//Rsmn_Tck/RsmnData/CantDocsMay_topeUI"));
       Assert.Null(doc.SelectSingleNode("//ns1:Rsmn_Tck_Nota_Credito/ns1:RsmnData/ns1:RngDocsUtil", ns));
 
-      Assert.Equal("A5-7,A9-9,B12-13,", TestDb.Scalar("SELECT group_concat(RDUSerie || RDUNroDesde || '-' || RDUNroHasta || ',', '') FROM ResumenTipoCompRangoUtil WHERE RepTpoCmp = 101"));
+      Assert.Equal("A5-9,A11-11,B12-13,", TestDb.Scalar("SELECT group_concat(RDUSerie || RDUNroDesde || '-' || RDUNroHasta || ',', '') FROM ResumenTipoCompRangoUtil WHERE RepTpoCmp = 101"));
       Assert.Equal("A8-8", TestDb.Scalar("SELECT RDASerie || RDANroDesde || '-' || RDANroHasta FROM ResumenTipoCompRangoAnul WHERE RepTpoCmp = 101"));
    }
 
@@ -99,8 +100,8 @@ public class CrearResumenXmlDgiTests
    public void Contingency_documents_are_counted_one_by_one( )
    {
       TestDb.Exec("INSERT INTO FECab (EmpresaId, FECabId, FEFechaAlta, FECabEstado, FECabAptaResumen, FECabFechaResumen, FEIDDocTipoCFE, FETOTTpoMoneda, FETOTMntNoGrv, FETOTMntExpoyAsim) VALUES "
-         + "(1, 10, '2026-12-01', 'A', 1, '2026-12-01 15:00:00', 201, 'UYU', 100, 0), (1, 11, '2026-12-01', 'A', 1, '2026-12-01 16:00:00', 201, 'UYU', 50, 0), "
-         + "(1, 12, '2026-12-01', 'A', 1, '2026-12-01 17:00:00', 221, 'USD', 0, 10)");
+         + "(1, 10, '2026-12-01', 'A', 1, '2026-12-01', 201, 'UYU', 100, 0), (1, 11, '2026-12-01', 'A', 1, '2026-12-01', 201, 'UYU', 50, 0), "
+         + "(1, 12, '2026-12-01', 'A', 1, '2026-12-01', 221, 'USD', 0, 10)");
       TestDb.Exec("UPDATE FECab SET FETOTTpoCambio = 40 WHERE FECabId = 12");
       XmlNamespaceManager ns;
       XmlDocument doc = Parse(TestDb.Summary(), out ns);
@@ -109,7 +110,7 @@ public class CrearResumenXmlDgiTests
       Assert.Equal("150", Text(doc, ns, "//Rsmn_Tck_Cont/RsmnData/Montos/Mnts_FyT_Item/TotMntNoGrv"));
       Assert.Equal("1", Text(doc, ns, "//Rsmn_Fac_Exp_Cont/RsmnData/CantCFCEmi"));
       Assert.Equal(400m, decimal.Parse(Text(doc, ns, "//Rsmn_Fac_Exp_Cont/RsmnData/Montos/Mnts_FyT_Item/TotMntExpyAsim")));
-      Assert.Equal("10", Text(doc, ns, "/Reporte/Caratula/CantComprobantes"));
+      Assert.Equal("11", Text(doc, ns, "/Reporte/Caratula/CantComprobantes"));
    }
 
    [Fact]
