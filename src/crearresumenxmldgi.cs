@@ -727,11 +727,10 @@ namespace GeneXus.Programs {
             AV34SDT_Rpt_Montos = new SdtSDT_Rpt_Montos(context);
             AV34SDT_Rpt_Montos.gxTpr_Codsuc = A21FEEMICdgDGISucur;
             AV34SDT_Rpt_Montos.gxTpr_Fecha = A7FEIDDocFchEmis;
-            // Control break. It keeps adding rows while company, summary date, type and approval
-            // flag stay the same. The branch code is not one of these keys, so all branches of one
-            // type are merged into a single amount line whose branch is taken from the first row,
-            // even though the cursor is ordered by branch.
-            while ( (pr_default.getStatus(2) != 101) && ( P000C4_A1EmpresaId[0] == A1EmpresaId ) && ( P000C4_A104FECabFechaResumen[0] == A104FECabFechaResumen ) && ( P000C4_A4FEIDDocTipoCFE[0] == A4FEIDDocTipoCFE ) && ( P000C4_A224FECabAptaResumen[0] == A224FECabAptaResumen ) )
+            // Control break. It keeps adding rows while company, summary date, type and branch
+            // stay the same, in the cursor's order, so each branch of a type gets its own amount
+            // line.
+            while ( (pr_default.getStatus(2) != 101) && ( P000C4_A1EmpresaId[0] == A1EmpresaId ) && ( P000C4_A104FECabFechaResumen[0] == A104FECabFechaResumen ) && ( P000C4_A4FEIDDocTipoCFE[0] == A4FEIDDocTipoCFE ) && ( P000C4_A21FEEMICdgDGISucur[0] == A21FEEMICdgDGISucur ) )
             {
                BRK0C4 = false;
                A35FETOTTpoCambio = P000C4_A35FETOTTpoCambio[0];

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography.Xml;
 using System.Threading;
@@ -94,6 +95,20 @@ public class CrearResumenXmlDgiTests
       Assert.Equal("11", Text(doc, ns, "//Rsmn_Tck_Nota_Credito/RsmnData/Montos/Mnts_FyT_Item/IVATasaMin"));
       Assert.Equal("23", Text(doc, ns, "//Rsmn_Tck_Nota_Credito/RsmnData/Montos/Mnts_FyT_Item/IVATasaBas"));
       Assert.Equal("0", Text(doc, ns, "//Rsmn_Fac_Exp/RsmnData/Montos/Mnts_FyT_Item/IVATasaBas"));
+   }
+
+   [Fact]
+   public void Each_branch_of_a_type_gets_its_own_amount_line( )
+   {
+      TestDb.Exec("INSERT INTO FECab (EmpresaId, FECabId, FEFechaAlta, FECabEstado, FECabAptaResumen, FECabFechaResumen, FEIDDocTipoCFE, FEIDDocFchEmis, FEEMICdgDGISucur, FETOTTpoMoneda, FETOTMntNoGrv) VALUES "
+         + "(1, 20, '2026-12-01', 'A', 1, '2026-12-01', 101, '2026-12-01', 2, 'UYU', 70)");
+      XmlNamespaceManager ns;
+      XmlDocument doc = Parse(TestDb.Summary(), out ns);
+
+      XmlNodeList lines = doc.SelectNodes("//ns1:Rsmn_Tck/ns1:RsmnData/ns1:Montos/ns1:Mnts_FyT_Item", ns);
+      Assert.Equal(2, lines.Count);
+      Assert.Equal(new[] {"1 30", "2 70"}, lines.Cast<XmlNode>().Select(l => l["CodSuc", "http://cfe.dgi.gub.uy"].InnerText + " " + l["TotMntNoGrv", "http://cfe.dgi.gub.uy"].InnerText));
+      Assert.Equal("1,30,1800;2,70,70;", TestDb.Scalar("SELECT group_concat(RepCodSuc || ',' || RepTotMntNoGrv || ',' || RepTotMntTotal || ';', '') FROM ResumenTipoCompMontos WHERE RepTpoCmp = 101"));
    }
 
    [Fact]
