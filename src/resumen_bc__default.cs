@@ -7,7 +7,8 @@ using GeneXus.Data.NTier.ADO;
 namespace GeneXus.Programs {
 /// <summary>
 /// Cursor definitions and row readers of the Resumen business component: index 0..4 insert each
-/// level, 5..9 read each level, 10 updates the header and 11..14 delete the rows under a header.
+/// level, 5..9 read each level, 10 updates the header, 11..14 delete the rows under a header, and
+/// 15..17 open, keep and undo the savepoint that makes one Save all or nothing.
 /// </summary>
 public class resumen_bc__default : DataStoreHelperBase, IDataStoreHelper
 {
@@ -18,6 +19,7 @@ public class resumen_bc__default : DataStoreHelperBase, IDataStoreHelper
 		 new UpdateCursor(def[0]) ,new UpdateCursor(def[1]) ,new UpdateCursor(def[2]) ,new UpdateCursor(def[3]) ,new UpdateCursor(def[4])
 		,new ForEachCursor(def[5]) ,new ForEachCursor(def[6]) ,new ForEachCursor(def[7]) ,new ForEachCursor(def[8]) ,new ForEachCursor(def[9])
 		,new UpdateCursor(def[10]) ,new UpdateCursor(def[11]) ,new UpdateCursor(def[12]) ,new UpdateCursor(def[13]) ,new UpdateCursor(def[14])
+		,new UpdateCursor(def[15]) ,new UpdateCursor(def[16]) ,new UpdateCursor(def[17])
 	 };
 	}
 
@@ -103,6 +105,9 @@ public class resumen_bc__default : DataStoreHelperBase, IDataStoreHelper
 		  ,new CursorDef("BC000F14", "DELETE FROM [ResumenTipoCompRangoUtil] WHERE " + sKey, GxErrorMask.GX_NOMASK,prmBC000F7)
 		  ,new CursorDef("BC000F15", "DELETE FROM [ResumenTipoCompRangoAnul] WHERE " + sKey, GxErrorMask.GX_NOMASK,prmBC000F7)
 		  ,new CursorDef("BC000F16", "DELETE FROM [ResumenTipoComp] WHERE " + sKey, GxErrorMask.GX_NOMASK,prmBC000F7)
+		  ,new CursorDef("BC000F17", "SAVEPOINT [Resumen]", GxErrorMask.GX_NOMASK,new Object[] {})
+		  ,new CursorDef("BC000F18", "RELEASE [Resumen]", GxErrorMask.GX_NOMASK,new Object[] {})
+		  ,new CursorDef("BC000F19", "ROLLBACK TO [Resumen]", GxErrorMask.GX_NOMASK,new Object[] {})
 		  };
 	   }
 	}

@@ -140,11 +140,14 @@ namespace GeneXus.Programs {
 
       /// <summary>
       /// Inserts a new summary, or replaces the rows of a loaded one, with every level. It stops at
-      /// the first row whose key is already saved and leaves that message in GetMessages.
+      /// the first row whose key is already saved, undoes what this Save wrote and leaves that
+      /// message in GetMessages.
       /// </summary>
       public override void Save( )
       {
          AV8messages = new GxObjectCollection( context, "Messages.Message", "Genexus", "SdtMessages_Message", "GeneXus.Programs");
+         /* Using cursor BC000F17 */
+         pr_default.execute(15, new Object[] {});
          if ( StringUtil.StrCmp(Gx_mode, "UPD") == 0 )
          {
             /* Using cursor BC000F12 and BC000F13 .. BC000F16 */
@@ -200,6 +203,8 @@ namespace GeneXus.Programs {
                }
             }
          }
+         /* Using cursor BC000F18 */
+         pr_default.execute(16, new Object[] {});
          Gx_mode = "UPD";
       }
 
@@ -234,6 +239,9 @@ namespace GeneXus.Programs {
             AV16message = new SdtMessages_Message(context);
             AV16message.gxTpr_Description = context.GetMessage( "GXM_noupdate", "");
             AV8messages.Add(AV16message, 0);
+            /* Using cursor BC000F19 and BC000F18: nothing of this Save stays */
+            pr_default.execute(17, new Object[] {});
+            pr_default.execute(16, new Object[] {});
             return false ;
          }
          return true ;
