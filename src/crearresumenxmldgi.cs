@@ -179,60 +179,60 @@ namespace GeneXus.Programs {
          // carries whatever default value the cover holds.
          AV46Resumen_BC.gxTpr_Repidemisor = (short)(AV37SDT_Rpt_ReporteDefType.gxTpr_Caratula.gxTpr_Idemisor);
          AV46Resumen_BC.gxTpr_Repfechafirma = AV11FechaHoraActual;
-         // Each type first runs S14356, which creates a fresh accumulator and adds the amount
-         // lines, and then S11190, which adds the number ranges and counts. The accumulator must
-         // be assigned to the report after both steps, because S14356 replaces the object.
+         // Each type first runs S142, which creates a fresh accumulator and adds the amount
+         // lines, and then S112, which adds the number ranges and counts. The accumulator must
+         // be assigned to the report after both steps, because S142 replaces the object.
          if ( AV9tickets )
          {
             AV8CAETCFE = 101;
-            S14356 ();
+            S142 ();
             if ( returnInSub )
             {
                this.cleanup();
                if (true) return;
             }
-            // Here the accumulator is assigned before S11190 runs. This still works because S11190
+            // Here the accumulator is assigned before S112 runs. This still works because S112
             // changes the same object in place and does not replace it.
             AV37SDT_Rpt_ReporteDefType.gxTpr_Rsmn_tck = AV38SDT_Rpt_Rsmn_DataFacTck;
-            S11190 ();
+            S112 ();
             if ( returnInSub )
             {
                this.cleanup();
                if (true) return;
             }
             AV8CAETCFE = 102;
-            S14356 ();
+            S142 ();
             if ( returnInSub )
             {
                this.cleanup();
                if (true) return;
             }
             AV37SDT_Rpt_ReporteDefType.gxTpr_Rsmn_tck_nota_credito = AV38SDT_Rpt_Rsmn_DataFacTck;
-            S11190 ();
+            S112 ();
             if ( returnInSub )
             {
                this.cleanup();
                if (true) return;
             }
             AV8CAETCFE = 103;
-            S14356 ();
+            S142 ();
             if ( returnInSub )
             {
                this.cleanup();
                if (true) return;
             }
             AV37SDT_Rpt_ReporteDefType.gxTpr_Rsmn_tck_nota_debito = AV38SDT_Rpt_Rsmn_DataFacTck;
-            S11190 ();
+            S112 ();
             if ( returnInSub )
             {
                this.cleanup();
                if (true) return;
             }
-            // The 2xx types are handled by S14356 only. Their ranges and used/voided counts are
+            // The 2xx types are handled by S142 only. Their ranges and used/voided counts are
             // never collected, and their count on the cover comes from the per-document increment
-            // inside S14356.
+            // inside S142.
             AV8CAETCFE = 201;
-            S14356 ();
+            S142 ();
             if ( returnInSub )
             {
                this.cleanup();
@@ -240,7 +240,7 @@ namespace GeneXus.Programs {
             }
             AV37SDT_Rpt_ReporteDefType.gxTpr_Rsmn_tck_cont = AV38SDT_Rpt_Rsmn_DataFacTck;
             AV8CAETCFE = 202;
-            S14356 ();
+            S142 ();
             if ( returnInSub )
             {
                this.cleanup();
@@ -248,7 +248,7 @@ namespace GeneXus.Programs {
             }
             AV37SDT_Rpt_ReporteDefType.gxTpr_Rsmn_tck_cont_nota_credito = AV38SDT_Rpt_Rsmn_DataFacTck;
             AV8CAETCFE = 203;
-            S14356 ();
+            S142 ();
             if ( returnInSub )
             {
                this.cleanup();
@@ -256,19 +256,19 @@ namespace GeneXus.Programs {
             }
             AV37SDT_Rpt_ReporteDefType.gxTpr_Rsmn_tck_cont_nota_debito = AV38SDT_Rpt_Rsmn_DataFacTck;
          }
-         // In the invoice block the report field is assigned after S11190 runs, unlike the ticket
-         // block. Both orders give the same result because S11190 does not replace the
+         // In the invoice block the report field is assigned after S112 runs, unlike the ticket
+         // block. Both orders give the same result because S112 does not replace the
          // accumulator.
          if ( AV10facturas )
          {
             AV8CAETCFE = 111;
-            S14356 ();
+            S142 ();
             if ( returnInSub )
             {
                this.cleanup();
                if (true) return;
             }
-            S11190 ();
+            S112 ();
             if ( returnInSub )
             {
                this.cleanup();
@@ -276,13 +276,13 @@ namespace GeneXus.Programs {
             }
             AV37SDT_Rpt_ReporteDefType.gxTpr_Rsmn_fac = AV38SDT_Rpt_Rsmn_DataFacTck;
             AV8CAETCFE = 112;
-            S14356 ();
+            S142 ();
             if ( returnInSub )
             {
                this.cleanup();
                if (true) return;
             }
-            S11190 ();
+            S112 ();
             if ( returnInSub )
             {
                this.cleanup();
@@ -290,13 +290,13 @@ namespace GeneXus.Programs {
             }
             AV37SDT_Rpt_ReporteDefType.gxTpr_Rsmn_fac_nota_credito = AV38SDT_Rpt_Rsmn_DataFacTck;
             AV8CAETCFE = 113;
-            S14356 ();
+            S142 ();
             if ( returnInSub )
             {
                this.cleanup();
                if (true) return;
             }
-            S11190 ();
+            S112 ();
             if ( returnInSub )
             {
                this.cleanup();
@@ -306,13 +306,13 @@ namespace GeneXus.Programs {
             // The 121, 122 and 123 types, together with 221, 222 and 223 below, use the export
             // accumulator AV53, not AV38.
             AV8CAETCFE = 121;
-            S14356 ();
+            S142 ();
             if ( returnInSub )
             {
                this.cleanup();
                if (true) return;
             }
-            S11190 ();
+            S112 ();
             if ( returnInSub )
             {
                this.cleanup();
@@ -320,13 +320,13 @@ namespace GeneXus.Programs {
             }
             AV37SDT_Rpt_ReporteDefType.gxTpr_Rsmn_fac_exp = AV53SDT_Rpt_Rsmn_DataFacExp;
             AV8CAETCFE = 122;
-            S14356 ();
+            S142 ();
             if ( returnInSub )
             {
                this.cleanup();
                if (true) return;
             }
-            S11190 ();
+            S112 ();
             if ( returnInSub )
             {
                this.cleanup();
@@ -334,13 +334,13 @@ namespace GeneXus.Programs {
             }
             AV37SDT_Rpt_ReporteDefType.gxTpr_Rsmn_fac_exp_nota_credito = AV53SDT_Rpt_Rsmn_DataFacExp;
             AV8CAETCFE = 123;
-            S14356 ();
+            S142 ();
             if ( returnInSub )
             {
                this.cleanup();
                if (true) return;
             }
-            S11190 ();
+            S112 ();
             if ( returnInSub )
             {
                this.cleanup();
@@ -348,7 +348,7 @@ namespace GeneXus.Programs {
             }
             AV37SDT_Rpt_ReporteDefType.gxTpr_Rsmn_fac_exp_nota_debito = AV53SDT_Rpt_Rsmn_DataFacExp;
             AV8CAETCFE = 211;
-            S14356 ();
+            S142 ();
             if ( returnInSub )
             {
                this.cleanup();
@@ -356,7 +356,7 @@ namespace GeneXus.Programs {
             }
             AV37SDT_Rpt_ReporteDefType.gxTpr_Rsmn_fac_cont = AV38SDT_Rpt_Rsmn_DataFacTck;
             AV8CAETCFE = 212;
-            S14356 ();
+            S142 ();
             if ( returnInSub )
             {
                this.cleanup();
@@ -364,7 +364,7 @@ namespace GeneXus.Programs {
             }
             AV37SDT_Rpt_ReporteDefType.gxTpr_Rsmn_fac_cont_nota_credito = AV38SDT_Rpt_Rsmn_DataFacTck;
             AV8CAETCFE = 213;
-            S14356 ();
+            S142 ();
             if ( returnInSub )
             {
                this.cleanup();
@@ -372,7 +372,7 @@ namespace GeneXus.Programs {
             }
             AV37SDT_Rpt_ReporteDefType.gxTpr_Rsmn_fac_cont_nota_debito = AV38SDT_Rpt_Rsmn_DataFacTck;
             AV8CAETCFE = 221;
-            S14356 ();
+            S142 ();
             if ( returnInSub )
             {
                this.cleanup();
@@ -380,7 +380,7 @@ namespace GeneXus.Programs {
             }
             AV37SDT_Rpt_ReporteDefType.gxTpr_Rsmn_fac_exp_cont = AV53SDT_Rpt_Rsmn_DataFacExp;
             AV8CAETCFE = 222;
-            S14356 ();
+            S142 ();
             if ( returnInSub )
             {
                this.cleanup();
@@ -388,7 +388,7 @@ namespace GeneXus.Programs {
             }
             AV37SDT_Rpt_ReporteDefType.gxTpr_Rsmn_fac_exp_cont_nota_credito = AV53SDT_Rpt_Rsmn_DataFacExp;
             AV8CAETCFE = 223;
-            S14356 ();
+            S142 ();
             if ( returnInSub )
             {
                this.cleanup();
@@ -396,8 +396,8 @@ namespace GeneXus.Programs {
             }
             AV37SDT_Rpt_ReporteDefType.gxTpr_Rsmn_fac_exp_cont_nota_debito = AV53SDT_Rpt_Rsmn_DataFacExp;
          }
-         // Cantcomprobantes is built up across every type: S11190 adds the used documents of each
-         // 1xx type, and S14356 adds 1 for each 2xx document.
+         // Cantcomprobantes is built up across every type: S112 adds the used documents of each
+         // 1xx type, and S142 adds 1 for each 2xx document.
          AV46Resumen_BC.gxTpr_Repcantidadcomprobantes = AV37SDT_Rpt_ReporteDefType.gxTpr_Caratula.gxTpr_Cantcomprobantes;
          // The XML is built with a default namespace. That namespace is then renamed to the prefix
          // ns1, and every tag gets the prefix. Example: "<Reporte>" becomes "<ns1:Reporte>", and
@@ -441,7 +441,7 @@ namespace GeneXus.Programs {
       /// series is the same. Example: numbers 5, 6, 7, 9 in series A give the ranges A 5-7 and A
       /// 9-9.
       /// </summary>
-      protected void S11190( )
+      protected void S112( )
       {
          AV25RDUNroDesde = 0;
          AV26CAESerie = "";
@@ -531,7 +531,7 @@ namespace GeneXus.Programs {
                }
                else
                {
-                  S133 ();
+                  S132 ();
                   if ( returnInSub )
                   {
                      pr_default.close(1);
@@ -548,7 +548,7 @@ namespace GeneXus.Programs {
          pr_default.close(1);
          if ( AV25RDUNroDesde != 0 )
          {
-            S133 ();
+            S132 ();
             if (returnInSub) return;
          }
          if ( ( AV8CAETCFE == 101 ) || ( AV8CAETCFE == 102 ) || ( AV8CAETCFE == 103 ) || ( AV8CAETCFE == 111 ) || ( AV8CAETCFE == 112 ) || ( AV8CAETCFE == 113 ) )
@@ -581,7 +581,7 @@ namespace GeneXus.Programs {
             AV33SDT_Rep_Rsmn_DataResg.gxTpr_Rsmndata.gxTpr_Cantdocsemi = (long)(AV28RepCantDocsUtil-AV27RepCantDocsAnulados);
             AV37SDT_Rpt_ReporteDefType.gxTpr_Caratula.gxTpr_Cantcomprobantes = (long)(AV37SDT_Rpt_ReporteDefType.gxTpr_Caratula.gxTpr_Cantcomprobantes+AV28RepCantDocsUtil);
          }
-         // Written to the component of the current type. S14356 must have created that component
+         // Written to the component of the current type. S142 must have created that component
          // for this same type first, or the counts land on the previous type's component.
          AV47Resumen_BCTipoComp.gxTpr_Repcantdocsutil = AV28RepCantDocsUtil;
          AV47Resumen_BCTipoComp.gxTpr_Repcantdocsanulados = AV27RepCantDocsAnulados;
@@ -592,7 +592,7 @@ namespace GeneXus.Programs {
       /// Closes a voided range. It appends the range to the record component and to the report
       /// section of the current type.
       /// </summary>
-      protected void S133( )
+      protected void S132( )
       {
          AV50Resumen_BCTipoRangoAnul = new SdtResumen_BC_TipoComp_RangoAnul(context);
          AV50Resumen_BCTipoRangoAnul.gxTpr_Rdaserie = AV26CAESerie;
@@ -659,7 +659,7 @@ namespace GeneXus.Programs {
       /// approved documents of the summary date into one amount line per branch. The line is added
       /// to the component even when no document is found.
       /// </summary>
-      protected void S14356( )
+      protected void S142( )
       {
          AV47Resumen_BCTipoComp = new SdtResumen_BC_TipoComp(context);
          AV47Resumen_BCTipoComp.gxTpr_Reptpocmp = AV8CAETCFE;
@@ -859,7 +859,7 @@ namespace GeneXus.Programs {
                AV53SDT_Rpt_Rsmn_DataFacExp.gxTpr_Tipocomp = AV8CAETCFE;
                AV53SDT_Rpt_Rsmn_DataFacExp.gxTpr_Rsmndata.gxTpr_Montos.gxTpr_Montos.Add(AV34SDT_Rpt_Montos, 0);
             }
-            S154 ();
+            S152 ();
             if ( returnInSub )
             {
                pr_default.close(2);
@@ -908,7 +908,7 @@ namespace GeneXus.Programs {
                AV53SDT_Rpt_Rsmn_DataFacExp.gxTpr_Tipocomp = AV8CAETCFE;
                AV53SDT_Rpt_Rsmn_DataFacExp.gxTpr_Rsmndata.gxTpr_Montos.gxTpr_Montos.Add(AV34SDT_Rpt_Montos, 0);
             }
-            S154 ();
+            S152 ();
             if (returnInSub) return;
          }
          ((GeneXus.Utils.GxSimpleCollection)AV46Resumen_BC.gxTpr_Tipocomp).Add(AV47Resumen_BCTipoComp, 0);
@@ -918,7 +918,7 @@ namespace GeneXus.Programs {
       /// Copies the accumulated amount line into a row of the record component for the current
       /// type.
       /// </summary>
-      protected void S154( )
+      protected void S152( )
       {
          AV48Resumen_BCTipoCompMontos = new SdtResumen_BC_TipoComp_Montos(context);
          AV48Resumen_BCTipoCompMontos.gxTpr_Repfecha = AV34SDT_Rpt_Montos.gxTpr_Fecha;
