@@ -132,7 +132,7 @@ namespace GeneXus.Procedure
    }
 }
 
-// The first commit names these namespaces in using lines only; a type makes them exist.
+// src/ names these namespaces in using lines only; a type makes them exist.
 namespace GeneXus.WebControls { internal class NamespaceAnchor { } }
 namespace GeneXus.XML { internal class NamespaceAnchor { } }
 namespace GeneXus.Search { internal class NamespaceAnchor { } }
