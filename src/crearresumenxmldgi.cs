@@ -403,14 +403,14 @@ namespace GeneXus.Programs {
          // ns1, and every tag gets the prefix. Example: "<Reporte>" becomes "<ns1:Reporte>", and
          // "</Reporte>" first becomes "<ns1:/Reporte>" and then "</ns1:Reporte>". Every "<" in the
          // text gets the prefix, including the one in the XML declaration if there is one.
-         AV43Xml = StringUtil.StringReplace( StringUtil.StringReplace( StringUtil.StringReplace( ((GxUserType)(AV37SDT_Rpt_ReporteDefType)).ToXml(false, true, "Reporte", "http://cfe.dgi.gub.uy"), "xmlns=\"http://cfe.dgi.gub.uy\"", "xmlns:ns1=\"http://cfe.dgi.gub.uy\""), "<", "<ns1:"), "<ns1:/", "</ns1:");
+         AV43Xml = StringUtil.StringReplace( StringUtil.StringReplace( StringUtil.StringReplace( AV37SDT_Rpt_ReporteDefType.ToXml(false, true, "Reporte", "http://cfe.dgi.gub.uy"), "xmlns=\"http://cfe.dgi.gub.uy\"", "xmlns:ns1=\"http://cfe.dgi.gub.uy\""), "<", "<ns1:"), "<ns1:/", "</ns1:");
          // firmarxml sets the output XML, the message and the error flag directly. If signing
          // fails, the record is not saved and its error goes back to the caller.
          new firmarxml(context ).execute(  AV14EmpresaId,  AV43Xml,  "Reporte",  true, out  AV19ResumenHistoricoXML, out  AV20errormsg, out  AV21error) ;
          if ( ! AV21error )
          {
-            ((GeneXus.Utils.GxSilentTrnSdt)AV46Resumen_BC).Save();
-            if ( ((GeneXus.Utils.GxSilentTrnSdt)AV46Resumen_BC).Success() )
+            AV46Resumen_BC.Save();
+            if ( AV46Resumen_BC.Success() )
             {
                AV21error = false;
                AV20errormsg = "";
@@ -427,7 +427,7 @@ namespace GeneXus.Programs {
                   AV21error = true;
                   AV20errormsg = AV52message.gxTpr_Description;
                   if (true) break;
-                  AV56GXV1 = (int)(AV56GXV1+1);
+                  AV56GXV1 = AV56GXV1+1;
                }
             }
          }
@@ -460,7 +460,7 @@ namespace GeneXus.Programs {
             A153CAEUtilizadoEstado = P000C2_A153CAEUtilizadoEstado[0];
             A141CAERucE = P000C2_A141CAERucE[0];
             A144CAEDNro = P000C2_A144CAEDNro[0];
-            AV28RepCantDocsUtil = (long)(AV28RepCantDocsUtil+1);
+            AV28RepCantDocsUtil = AV28RepCantDocsUtil+1;
             // Zero marks "no open range". If a document number is 0, the range it opens is treated
             // as not started, so it is never closed on its own and the next row starts a new
             // range.
@@ -516,7 +516,7 @@ namespace GeneXus.Programs {
             A143CAESerie = P000C3_A143CAESerie[0];
             A141CAERucE = P000C3_A141CAERucE[0];
             A144CAEDNro = P000C3_A144CAEDNro[0];
-            AV27RepCantDocsAnulados = (long)(AV27RepCantDocsAnulados+1);
+            AV27RepCantDocsAnulados = AV27RepCantDocsAnulados+1;
             if ( AV25RDUNroDesde == 0 )
             {
                AV26CAESerie = A143CAESerie;
@@ -557,35 +557,35 @@ namespace GeneXus.Programs {
             AV38SDT_Rpt_Rsmn_DataFacTck.gxTpr_Rsmndata.gxTpr_Cantdocsutil = AV28RepCantDocsUtil;
             // Emitted equals used minus voided. Example: 10 used and 2 voided give 8 emitted. The
             // used count is added to the cover total.
-            AV38SDT_Rpt_Rsmn_DataFacTck.gxTpr_Rsmndata.gxTpr_Cantdocsemi = (long)(AV28RepCantDocsUtil-AV27RepCantDocsAnulados);
-            AV37SDT_Rpt_ReporteDefType.gxTpr_Caratula.gxTpr_Cantcomprobantes = (long)(AV37SDT_Rpt_ReporteDefType.gxTpr_Caratula.gxTpr_Cantcomprobantes+AV28RepCantDocsUtil);
+            AV38SDT_Rpt_Rsmn_DataFacTck.gxTpr_Rsmndata.gxTpr_Cantdocsemi = AV28RepCantDocsUtil-AV27RepCantDocsAnulados;
+            AV37SDT_Rpt_ReporteDefType.gxTpr_Caratula.gxTpr_Cantcomprobantes = AV37SDT_Rpt_ReporteDefType.gxTpr_Caratula.gxTpr_Cantcomprobantes+AV28RepCantDocsUtil;
          }
          else if ( ( AV8CAETCFE == 121 ) || ( AV8CAETCFE == 122 ) || ( AV8CAETCFE == 123 ) )
          {
             AV53SDT_Rpt_Rsmn_DataFacExp.gxTpr_Rsmndata.gxTpr_Cantdocsanulados = AV27RepCantDocsAnulados;
             AV53SDT_Rpt_Rsmn_DataFacExp.gxTpr_Rsmndata.gxTpr_Cantdocsutil = AV28RepCantDocsUtil;
-            AV53SDT_Rpt_Rsmn_DataFacExp.gxTpr_Rsmndata.gxTpr_Cantdocsemi = (long)(AV28RepCantDocsUtil-AV27RepCantDocsAnulados);
-            AV37SDT_Rpt_ReporteDefType.gxTpr_Caratula.gxTpr_Cantcomprobantes = (long)(AV37SDT_Rpt_ReporteDefType.gxTpr_Caratula.gxTpr_Cantcomprobantes+AV28RepCantDocsUtil);
+            AV53SDT_Rpt_Rsmn_DataFacExp.gxTpr_Rsmndata.gxTpr_Cantdocsemi = AV28RepCantDocsUtil-AV27RepCantDocsAnulados;
+            AV37SDT_Rpt_ReporteDefType.gxTpr_Caratula.gxTpr_Cantcomprobantes = AV37SDT_Rpt_ReporteDefType.gxTpr_Caratula.gxTpr_Cantcomprobantes+AV28RepCantDocsUtil;
          }
          else if ( AV8CAETCFE == 181 )
          {
             AV31SDT_Rep_Rsmn_DataRem.gxTpr_Rsmndata.gxTpr_Cantdocsanulados = AV27RepCantDocsAnulados;
             AV31SDT_Rep_Rsmn_DataRem.gxTpr_Rsmndata.gxTpr_Cantdocsutil = AV28RepCantDocsUtil;
-            AV31SDT_Rep_Rsmn_DataRem.gxTpr_Rsmndata.gxTpr_Cantdocsemi = (long)(AV28RepCantDocsUtil-AV27RepCantDocsAnulados);
-            AV37SDT_Rpt_ReporteDefType.gxTpr_Caratula.gxTpr_Cantcomprobantes = (long)(AV37SDT_Rpt_ReporteDefType.gxTpr_Caratula.gxTpr_Cantcomprobantes+AV28RepCantDocsUtil);
+            AV31SDT_Rep_Rsmn_DataRem.gxTpr_Rsmndata.gxTpr_Cantdocsemi = AV28RepCantDocsUtil-AV27RepCantDocsAnulados;
+            AV37SDT_Rpt_ReporteDefType.gxTpr_Caratula.gxTpr_Cantcomprobantes = AV37SDT_Rpt_ReporteDefType.gxTpr_Caratula.gxTpr_Cantcomprobantes+AV28RepCantDocsUtil;
          }
          else if ( AV8CAETCFE == 182 )
          {
             AV33SDT_Rep_Rsmn_DataResg.gxTpr_Rsmndata.gxTpr_Cantdocsanulados = AV27RepCantDocsAnulados;
             AV33SDT_Rep_Rsmn_DataResg.gxTpr_Rsmndata.gxTpr_Cantdocsutil = AV28RepCantDocsUtil;
-            AV33SDT_Rep_Rsmn_DataResg.gxTpr_Rsmndata.gxTpr_Cantdocsemi = (long)(AV28RepCantDocsUtil-AV27RepCantDocsAnulados);
-            AV37SDT_Rpt_ReporteDefType.gxTpr_Caratula.gxTpr_Cantcomprobantes = (long)(AV37SDT_Rpt_ReporteDefType.gxTpr_Caratula.gxTpr_Cantcomprobantes+AV28RepCantDocsUtil);
+            AV33SDT_Rep_Rsmn_DataResg.gxTpr_Rsmndata.gxTpr_Cantdocsemi = AV28RepCantDocsUtil-AV27RepCantDocsAnulados;
+            AV37SDT_Rpt_ReporteDefType.gxTpr_Caratula.gxTpr_Cantcomprobantes = AV37SDT_Rpt_ReporteDefType.gxTpr_Caratula.gxTpr_Cantcomprobantes+AV28RepCantDocsUtil;
          }
          // Written to the component of the current type. S142 must have created that component
          // for this same type first, or the counts land on the previous type's component.
          AV47Resumen_BCTipoComp.gxTpr_Repcantdocsutil = AV28RepCantDocsUtil;
          AV47Resumen_BCTipoComp.gxTpr_Repcantdocsanulados = AV27RepCantDocsAnulados;
-         AV47Resumen_BCTipoComp.gxTpr_Repcantdocsemi = (long)(AV28RepCantDocsUtil-AV27RepCantDocsAnulados);
+         AV47Resumen_BCTipoComp.gxTpr_Repcantdocsemi = AV28RepCantDocsUtil-AV27RepCantDocsAnulados;
       }
 
       /// <summary>
@@ -598,7 +598,7 @@ namespace GeneXus.Programs {
          AV50Resumen_BCTipoRangoAnul.gxTpr_Rdaserie = AV26CAESerie;
          AV50Resumen_BCTipoRangoAnul.gxTpr_Rdanrodesde = AV25RDUNroDesde;
          AV50Resumen_BCTipoRangoAnul.gxTpr_Rdanrohasta = AV45RDUNroHasta;
-         ((GeneXus.Utils.GxSimpleCollection)AV47Resumen_BCTipoComp.gxTpr_Rangoanul).Add(AV50Resumen_BCTipoRangoAnul, 0);
+         AV47Resumen_BCTipoComp.gxTpr_Rangoanul.Add(AV50Resumen_BCTipoRangoAnul, 0);
          AV29SDT_Rpt_RD = new SdtSDT_Rpt_RD(context);
          AV29SDT_Rpt_RD.gxTpr_Serie = AV26CAESerie;
          AV29SDT_Rpt_RD.gxTpr_Nrodesde = AV25RDUNroDesde;
@@ -631,7 +631,7 @@ namespace GeneXus.Programs {
          AV49Resumen_BCTipoRangoUtil.gxTpr_Rduserie = AV26CAESerie;
          AV49Resumen_BCTipoRangoUtil.gxTpr_Rdunrodesde = AV25RDUNroDesde;
          AV49Resumen_BCTipoRangoUtil.gxTpr_Rdunrohasta = AV45RDUNroHasta;
-         ((GeneXus.Utils.GxSimpleCollection)AV47Resumen_BCTipoComp.gxTpr_Rangoutil).Add(AV49Resumen_BCTipoRangoUtil, 0);
+         AV47Resumen_BCTipoComp.gxTpr_Rangoutil.Add(AV49Resumen_BCTipoRangoUtil, 0);
          AV29SDT_Rpt_RD = new SdtSDT_Rpt_RD(context);
          AV29SDT_Rpt_RD.gxTpr_Serie = AV26CAESerie;
          AV29SDT_Rpt_RD.gxTpr_Nrodesde = AV25RDUNroDesde;
@@ -775,54 +775,54 @@ namespace GeneXus.Programs {
                // Each amount is converted with the document's own currency and exchange rate
                // before it is added, so mixed currencies are totaled in one common unit.
                new prcconvertirtotal(context ).execute(  A37FETOTMntExpoyAsim,  A34FETOTTpoMoneda,  A35FETOTTpoCambio, out  GXt_decimal3) ;
-               AV34SDT_Rpt_Montos.gxTpr_Totmntexpyasim = (decimal)(AV34SDT_Rpt_Montos.gxTpr_Totmntexpyasim+GXt_decimal3);
+               AV34SDT_Rpt_Montos.gxTpr_Totmntexpyasim = AV34SDT_Rpt_Montos.gxTpr_Totmntexpyasim+GXt_decimal3;
                // The total adds the raw amounts first and converts the sum once. It is not built
                // from the converted totals above.
-               AV41TotMntTotal = (decimal)(A36FETOTMntNoGrv+A37FETOTMntExpoyAsim+A38FETOTMntImpuestoPerc+A39FETOTMntIVaenSusp+A40FETOTMntNetoIvaTasaMin+A41FETOTMntNetoIVATasaBasica+A42FETOTMntNetoIVAOtra+A45FETOTMntIVATasaMin+A46FETOTMntIVATasaBasica+A47FETOTMntIVAOtra);
+               AV41TotMntTotal = A36FETOTMntNoGrv+A37FETOTMntExpoyAsim+A38FETOTMntImpuestoPerc+A39FETOTMntIVaenSusp+A40FETOTMntNetoIvaTasaMin+A41FETOTMntNetoIVATasaBasica+A42FETOTMntNetoIVAOtra+A45FETOTMntIVATasaMin+A46FETOTMntIVATasaBasica+A47FETOTMntIVAOtra;
                GXt_decimal3 = 0;
                new prcconvertirtotal(context ).execute(  AV41TotMntTotal,  A34FETOTTpoMoneda,  A35FETOTTpoCambio, out  GXt_decimal3) ;
-               AV34SDT_Rpt_Montos.gxTpr_Totmnttotal = (decimal)(AV34SDT_Rpt_Montos.gxTpr_Totmnttotal+GXt_decimal3);
+               AV34SDT_Rpt_Montos.gxTpr_Totmnttotal = AV34SDT_Rpt_Montos.gxTpr_Totmnttotal+GXt_decimal3;
                // Export types keep only the export amount and the grand total. The VAT breakdowns,
                // withholdings and over-limit count apply to the other types only.
                if ( ! ( ( AV8CAETCFE == 121 ) || ( AV8CAETCFE == 122 ) || ( AV8CAETCFE == 123 ) || ( AV8CAETCFE == 221 ) || ( AV8CAETCFE == 222 ) || ( AV8CAETCFE == 223 ) ) )
                {
                   GXt_decimal3 = 0;
                   new prcconvertirtotal(context ).execute(  A36FETOTMntNoGrv,  A34FETOTTpoMoneda,  A35FETOTTpoCambio, out  GXt_decimal3) ;
-                  AV34SDT_Rpt_Montos.gxTpr_Totmntnogrv = (decimal)(AV34SDT_Rpt_Montos.gxTpr_Totmntnogrv+GXt_decimal3);
+                  AV34SDT_Rpt_Montos.gxTpr_Totmntnogrv = AV34SDT_Rpt_Montos.gxTpr_Totmntnogrv+GXt_decimal3;
                   GXt_decimal3 = 0;
                   new prcconvertirtotal(context ).execute(  A38FETOTMntImpuestoPerc,  A34FETOTTpoMoneda,  A35FETOTTpoCambio, out  GXt_decimal3) ;
-                  AV34SDT_Rpt_Montos.gxTpr_Totmntimpperc = (decimal)(AV34SDT_Rpt_Montos.gxTpr_Totmntimpperc+GXt_decimal3);
+                  AV34SDT_Rpt_Montos.gxTpr_Totmntimpperc = AV34SDT_Rpt_Montos.gxTpr_Totmntimpperc+GXt_decimal3;
                   GXt_decimal3 = 0;
                   new prcconvertirtotal(context ).execute(  A39FETOTMntIVaenSusp,  A34FETOTTpoMoneda,  A35FETOTTpoCambio, out  GXt_decimal3) ;
-                  AV34SDT_Rpt_Montos.gxTpr_Totmntivaensusp = (decimal)(AV34SDT_Rpt_Montos.gxTpr_Totmntivaensusp+GXt_decimal3);
+                  AV34SDT_Rpt_Montos.gxTpr_Totmntivaensusp = AV34SDT_Rpt_Montos.gxTpr_Totmntivaensusp+GXt_decimal3;
                   GXt_decimal3 = 0;
                   new prcconvertirtotal(context ).execute(  A40FETOTMntNetoIvaTasaMin,  A34FETOTTpoMoneda,  A35FETOTTpoCambio, out  GXt_decimal3) ;
-                  AV34SDT_Rpt_Montos.gxTpr_Totmntivatasamin = (decimal)(AV34SDT_Rpt_Montos.gxTpr_Totmntivatasamin+GXt_decimal3);
+                  AV34SDT_Rpt_Montos.gxTpr_Totmntivatasamin = AV34SDT_Rpt_Montos.gxTpr_Totmntivatasamin+GXt_decimal3;
                   GXt_decimal3 = 0;
                   new prcconvertirtotal(context ).execute(  A41FETOTMntNetoIVATasaBasica,  A34FETOTTpoMoneda,  A35FETOTTpoCambio, out  GXt_decimal3) ;
-                  AV34SDT_Rpt_Montos.gxTpr_Totmntivatasabas = (decimal)(AV34SDT_Rpt_Montos.gxTpr_Totmntivatasabas+GXt_decimal3);
+                  AV34SDT_Rpt_Montos.gxTpr_Totmntivatasabas = AV34SDT_Rpt_Montos.gxTpr_Totmntivatasabas+GXt_decimal3;
                   GXt_decimal3 = 0;
                   new prcconvertirtotal(context ).execute(  A42FETOTMntNetoIVAOtra,  A34FETOTTpoMoneda,  A35FETOTTpoCambio, out  GXt_decimal3) ;
-                  AV34SDT_Rpt_Montos.gxTpr_Totmntivaotra = (decimal)(AV34SDT_Rpt_Montos.gxTpr_Totmntivaotra+GXt_decimal3);
+                  AV34SDT_Rpt_Montos.gxTpr_Totmntivaotra = AV34SDT_Rpt_Montos.gxTpr_Totmntivaotra+GXt_decimal3;
                   GXt_decimal3 = 0;
                   new prcconvertirtotal(context ).execute(  A45FETOTMntIVATasaMin,  A34FETOTTpoMoneda,  A35FETOTTpoCambio, out  GXt_decimal3) ;
-                  AV34SDT_Rpt_Montos.gxTpr_Mntivatasamin = (decimal)(AV34SDT_Rpt_Montos.gxTpr_Mntivatasamin+GXt_decimal3);
+                  AV34SDT_Rpt_Montos.gxTpr_Mntivatasamin = AV34SDT_Rpt_Montos.gxTpr_Mntivatasamin+GXt_decimal3;
                   GXt_decimal3 = 0;
                   new prcconvertirtotal(context ).execute(  A46FETOTMntIVATasaBasica,  A34FETOTTpoMoneda,  A35FETOTTpoCambio, out  GXt_decimal3) ;
-                  AV34SDT_Rpt_Montos.gxTpr_Mntivatasabas = (decimal)(AV34SDT_Rpt_Montos.gxTpr_Mntivatasabas+GXt_decimal3);
+                  AV34SDT_Rpt_Montos.gxTpr_Mntivatasabas = AV34SDT_Rpt_Montos.gxTpr_Mntivatasabas+GXt_decimal3;
                   GXt_decimal3 = 0;
                   new prcconvertirtotal(context ).execute(  A47FETOTMntIVAOtra,  A34FETOTTpoMoneda,  A35FETOTTpoCambio, out  GXt_decimal3) ;
-                  AV34SDT_Rpt_Montos.gxTpr_Mntivaotra = (decimal)(AV34SDT_Rpt_Montos.gxTpr_Mntivaotra+GXt_decimal3);
+                  AV34SDT_Rpt_Montos.gxTpr_Mntivaotra = AV34SDT_Rpt_Montos.gxTpr_Mntivaotra+GXt_decimal3;
                   // The VAT rates are overwritten, not added, so the line keeps the rates of the
                   // last row read.
                   AV34SDT_Rpt_Montos.gxTpr_Ivatasamin = A43FETOTIVATasaMin;
                   AV34SDT_Rpt_Montos.gxTpr_Ivatasabas = A44FETOTIVATasaBasica;
                   GXt_decimal3 = 0;
                   new prcconvertirtotal(context ).execute(  A49FETOTMntTotRetenido,  A34FETOTTpoMoneda,  A35FETOTTpoCambio, out  GXt_decimal3) ;
-                  AV34SDT_Rpt_Montos.gxTpr_Totmntretenido = (decimal)(AV34SDT_Rpt_Montos.gxTpr_Totmntretenido+GXt_decimal3);
+                  AV34SDT_Rpt_Montos.gxTpr_Totmntretenido = AV34SDT_Rpt_Montos.gxTpr_Totmntretenido+GXt_decimal3;
                   if ( A225FECabSuperaTope == 1 )
                   {
-                     AV38SDT_Rpt_Rsmn_DataFacTck.gxTpr_Rsmndata.gxTpr_Cantdocsmay_topeui = (long)(AV38SDT_Rpt_Rsmn_DataFacTck.gxTpr_Rsmndata.gxTpr_Cantdocsmay_topeui+1);
+                     AV38SDT_Rpt_Rsmn_DataFacTck.gxTpr_Rsmndata.gxTpr_Cantdocsmay_topeui = AV38SDT_Rpt_Rsmn_DataFacTck.gxTpr_Rsmndata.gxTpr_Cantdocsmay_topeui+1;
                   }
                }
                // 2xx types count each document one at a time, both for the section and for the
@@ -831,13 +831,13 @@ namespace GeneXus.Programs {
                {
                   if ( ( AV8CAETCFE == 221 ) || ( AV8CAETCFE == 222 ) || ( AV8CAETCFE == 223 ) )
                   {
-                     AV53SDT_Rpt_Rsmn_DataFacExp.gxTpr_Rsmndata.gxTpr_Cantcfcemi = (long)(AV53SDT_Rpt_Rsmn_DataFacExp.gxTpr_Rsmndata.gxTpr_Cantcfcemi+1);
+                     AV53SDT_Rpt_Rsmn_DataFacExp.gxTpr_Rsmndata.gxTpr_Cantcfcemi = AV53SDT_Rpt_Rsmn_DataFacExp.gxTpr_Rsmndata.gxTpr_Cantcfcemi+1;
                   }
                   else
                   {
-                     AV38SDT_Rpt_Rsmn_DataFacTck.gxTpr_Rsmndata.gxTpr_Cantcfcemi = (long)(AV38SDT_Rpt_Rsmn_DataFacTck.gxTpr_Rsmndata.gxTpr_Cantcfcemi+1);
+                     AV38SDT_Rpt_Rsmn_DataFacTck.gxTpr_Rsmndata.gxTpr_Cantcfcemi = AV38SDT_Rpt_Rsmn_DataFacTck.gxTpr_Rsmndata.gxTpr_Cantcfcemi+1;
                   }
-                  AV37SDT_Rpt_ReporteDefType.gxTpr_Caratula.gxTpr_Cantcomprobantes = (long)(AV37SDT_Rpt_ReporteDefType.gxTpr_Caratula.gxTpr_Cantcomprobantes+1);
+                  AV37SDT_Rpt_ReporteDefType.gxTpr_Caratula.gxTpr_Cantcomprobantes = AV37SDT_Rpt_ReporteDefType.gxTpr_Caratula.gxTpr_Cantcomprobantes+1;
                }
                // Marks that the inner loop already moved to the next row, so the outer loop must
                // not read again.
@@ -911,7 +911,7 @@ namespace GeneXus.Programs {
             S152 ();
             if (returnInSub) return;
          }
-         ((GeneXus.Utils.GxSimpleCollection)AV46Resumen_BC.gxTpr_Tipocomp).Add(AV47Resumen_BCTipoComp, 0);
+         AV46Resumen_BC.gxTpr_Tipocomp.Add(AV47Resumen_BCTipoComp, 0);
       }
 
       /// <summary>
@@ -937,7 +937,7 @@ namespace GeneXus.Programs {
          AV48Resumen_BCTipoCompMontos.gxTpr_Repivatasabas = AV34SDT_Rpt_Montos.gxTpr_Ivatasabas;
          AV48Resumen_BCTipoCompMontos.gxTpr_Reptotmnttotal = AV34SDT_Rpt_Montos.gxTpr_Totmnttotal;
          AV48Resumen_BCTipoCompMontos.gxTpr_Reptotmntretenido = AV34SDT_Rpt_Montos.gxTpr_Totmntretenido;
-         ((GeneXus.Utils.GxSimpleCollection)AV47Resumen_BCTipoComp.gxTpr_Montos).Add(AV48Resumen_BCTipoCompMontos, 0);
+         AV47Resumen_BCTipoComp.gxTpr_Montos.Add(AV48Resumen_BCTipoCompMontos, 0);
       }
 
       /// <summary>
@@ -965,7 +965,7 @@ namespace GeneXus.Programs {
       public override void initialize( )
       {
          AV46Resumen_BC = new SdtResumen_BC(context);
-         AV11FechaHoraActual = (DateTime)(DateTime.MinValue);
+         AV11FechaHoraActual = DateTime.MinValue;
          AV37SDT_Rpt_ReporteDefType = new SdtSDT_Rpt_ReporteDefType(context);
          GXt_char1 = "";
          AV38SDT_Rpt_Rsmn_DataFacTck = new SdtSDT_Rpt_Rsmn_DataFacTck(context);

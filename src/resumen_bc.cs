@@ -24,7 +24,7 @@ namespace GeneXus.Programs
 			// The row key is the counter, zero-padded to four digits, with the outer grid's row
 			// suffix appended. For example, counter 3 with suffix "0002" gives "00030002". Every
 			// control name in this row ends with this key.
-			sGXsfl_91_idx = StringUtil.PadL( StringUtil.LTrim( StringUtil.Str( (decimal)(nGXsfl_91_idx), 4, 0)), (short)(4), "0") + sGXsfl_76_idx;
+			sGXsfl_91_idx = StringUtil.PadL( StringUtil.LTrim( StringUtil.Str( nGXsfl_91_idx, 4, 0)), 4, "0") + sGXsfl_76_idx;
 			edtRepFecha_Internalname = "REPFECHA_"+sGXsfl_91_idx;
 			edtRepCodSuc_Internalname = "REPCODSUC_"+sGXsfl_91_idx;
 			edtRepTotMntNoGrv_Internalname = "REPTOTMNTNOGRV_"+sGXsfl_91_idx;
@@ -85,7 +85,7 @@ namespace GeneXus.Programs
 			}
 			// The branch code must lie in 0..9999. That range fits in a short, so the cast on the
 			// next line cannot wrap. Out-of-range or negative input is reported and stored as 0.
-			if ( ( context.localUtil.CToN( cgiGet( edtRepCodSuc_Internalname), ",", ".") >= Convert.ToDecimal( 0 )) && ( context.localUtil.CToN( cgiGet( edtRepCodSuc_Internalname), ",", ".") <= Convert.ToDecimal( 9999 )) )
+			if ( ( context.localUtil.CToN( cgiGet( edtRepCodSuc_Internalname), ",", ".") >= 0) && ( context.localUtil.CToN( cgiGet( edtRepCodSuc_Internalname), ",", ".") <= Convert.ToDecimal( 9999 )) )
 			{
 				A116RepCodSuc = (short)(context.localUtil.CToN( cgiGet( edtRepCodSuc_Internalname), ",", "."));
 			}
@@ -101,7 +101,7 @@ namespace GeneXus.Programs
 			// Money amounts accept 0 up to 999999999999999.99, which is fifteen integer digits and
 			// two decimals. Negative amounts are rejected, and a rejected field is stored as 0
 			// instead of keeping the typed value.
-			if ( ( context.localUtil.CToN( cgiGet( edtRepTotMntNoGrv_Internalname), ",", ".") >= Convert.ToDecimal( 0 )) && ( context.localUtil.CToN( cgiGet( edtRepTotMntNoGrv_Internalname), ",", ".") <= 999999999999999.99m ) )
+			if ( ( context.localUtil.CToN( cgiGet( edtRepTotMntNoGrv_Internalname), ",", ".") >= 0) && ( context.localUtil.CToN( cgiGet( edtRepTotMntNoGrv_Internalname), ",", ".") <= 999999999999999.99m ) )
 			{
 				A117RepTotMntNoGrv = context.localUtil.CToN( cgiGet( edtRepTotMntNoGrv_Internalname), ",", ".");
 			}
@@ -114,7 +114,7 @@ namespace GeneXus.Programs
 				wbErr = true;
 				A117RepTotMntNoGrv = 0;
 			}
-			if ( ( context.localUtil.CToN( cgiGet( edtRepTotMntExpyAsim_Internalname), ",", ".") >= Convert.ToDecimal( 0 )) && ( context.localUtil.CToN( cgiGet( edtRepTotMntExpyAsim_Internalname), ",", ".") <= 999999999999999.99m ) )
+			if ( ( context.localUtil.CToN( cgiGet( edtRepTotMntExpyAsim_Internalname), ",", ".") >= 0) && ( context.localUtil.CToN( cgiGet( edtRepTotMntExpyAsim_Internalname), ",", ".") <= 999999999999999.99m ) )
 			{
 				A118RepTotMntExpyAsim = context.localUtil.CToN( cgiGet( edtRepTotMntExpyAsim_Internalname), ",", ".");
 			}
@@ -127,7 +127,7 @@ namespace GeneXus.Programs
 				wbErr = true;
 				A118RepTotMntExpyAsim = 0;
 			}
-			if ( ( context.localUtil.CToN( cgiGet( edtRepTotMntImpPerc_Internalname), ",", ".") >= Convert.ToDecimal( 0 )) && ( context.localUtil.CToN( cgiGet( edtRepTotMntImpPerc_Internalname), ",", ".") <= 999999999999999.99m ) )
+			if ( ( context.localUtil.CToN( cgiGet( edtRepTotMntImpPerc_Internalname), ",", ".") >= 0) && ( context.localUtil.CToN( cgiGet( edtRepTotMntImpPerc_Internalname), ",", ".") <= 999999999999999.99m ) )
 			{
 				A119RepTotMntImpPerc = context.localUtil.CToN( cgiGet( edtRepTotMntImpPerc_Internalname), ",", ".");
 			}
@@ -140,7 +140,7 @@ namespace GeneXus.Programs
 				wbErr = true;
 				A119RepTotMntImpPerc = 0;
 			}
-			if ( ( context.localUtil.CToN( cgiGet( edtRepTotMntIVAenSusp_Internalname), ",", ".") >= Convert.ToDecimal( 0 )) && ( context.localUtil.CToN( cgiGet( edtRepTotMntIVAenSusp_Internalname), ",", ".") <= 999999999999999.99m ) )
+			if ( ( context.localUtil.CToN( cgiGet( edtRepTotMntIVAenSusp_Internalname), ",", ".") >= 0) && ( context.localUtil.CToN( cgiGet( edtRepTotMntIVAenSusp_Internalname), ",", ".") <= 999999999999999.99m ) )
 			{
 				A120RepTotMntIVAenSusp = context.localUtil.CToN( cgiGet( edtRepTotMntIVAenSusp_Internalname), ",", ".");
 			}
@@ -153,7 +153,7 @@ namespace GeneXus.Programs
 				wbErr = true;
 				A120RepTotMntIVAenSusp = 0;
 			}
-			if ( ( context.localUtil.CToN( cgiGet( edtRepTotMntIVATasaMin_Internalname), ",", ".") >= Convert.ToDecimal( 0 )) && ( context.localUtil.CToN( cgiGet( edtRepTotMntIVATasaMin_Internalname), ",", ".") <= 999999999999999.99m ) )
+			if ( ( context.localUtil.CToN( cgiGet( edtRepTotMntIVATasaMin_Internalname), ",", ".") >= 0) && ( context.localUtil.CToN( cgiGet( edtRepTotMntIVATasaMin_Internalname), ",", ".") <= 999999999999999.99m ) )
 			{
 				A121RepTotMntIVATasaMin = context.localUtil.CToN( cgiGet( edtRepTotMntIVATasaMin_Internalname), ",", ".");
 			}
@@ -166,7 +166,7 @@ namespace GeneXus.Programs
 				wbErr = true;
 				A121RepTotMntIVATasaMin = 0;
 			}
-			if ( ( context.localUtil.CToN( cgiGet( edtRepTotMntIVATasaBas_Internalname), ",", ".") >= Convert.ToDecimal( 0 )) && ( context.localUtil.CToN( cgiGet( edtRepTotMntIVATasaBas_Internalname), ",", ".") <= 999999999999999.99m ) )
+			if ( ( context.localUtil.CToN( cgiGet( edtRepTotMntIVATasaBas_Internalname), ",", ".") >= 0) && ( context.localUtil.CToN( cgiGet( edtRepTotMntIVATasaBas_Internalname), ",", ".") <= 999999999999999.99m ) )
 			{
 				A122RepTotMntIVATasaBas = context.localUtil.CToN( cgiGet( edtRepTotMntIVATasaBas_Internalname), ",", ".");
 			}
@@ -179,7 +179,7 @@ namespace GeneXus.Programs
 				wbErr = true;
 				A122RepTotMntIVATasaBas = 0;
 			}
-			if ( ( context.localUtil.CToN( cgiGet( edtRepTotMntIVAOtra_Internalname), ",", ".") >= Convert.ToDecimal( 0 )) && ( context.localUtil.CToN( cgiGet( edtRepTotMntIVAOtra_Internalname), ",", ".") <= 999999999999999.99m ) )
+			if ( ( context.localUtil.CToN( cgiGet( edtRepTotMntIVAOtra_Internalname), ",", ".") >= 0) && ( context.localUtil.CToN( cgiGet( edtRepTotMntIVAOtra_Internalname), ",", ".") <= 999999999999999.99m ) )
 			{
 				A123RepTotMntIVAOtra = context.localUtil.CToN( cgiGet( edtRepTotMntIVAOtra_Internalname), ",", ".");
 			}
@@ -192,7 +192,7 @@ namespace GeneXus.Programs
 				wbErr = true;
 				A123RepTotMntIVAOtra = 0;
 			}
-			if ( ( context.localUtil.CToN( cgiGet( edtRepMntIVATasaMin_Internalname), ",", ".") >= Convert.ToDecimal( 0 )) && ( context.localUtil.CToN( cgiGet( edtRepMntIVATasaMin_Internalname), ",", ".") <= 999999999999999.99m ) )
+			if ( ( context.localUtil.CToN( cgiGet( edtRepMntIVATasaMin_Internalname), ",", ".") >= 0) && ( context.localUtil.CToN( cgiGet( edtRepMntIVATasaMin_Internalname), ",", ".") <= 999999999999999.99m ) )
 			{
 				A124RepMntIVATasaMin = context.localUtil.CToN( cgiGet( edtRepMntIVATasaMin_Internalname), ",", ".");
 			}
@@ -205,7 +205,7 @@ namespace GeneXus.Programs
 				wbErr = true;
 				A124RepMntIVATasaMin = 0;
 			}
-			if ( ( context.localUtil.CToN( cgiGet( edtRepMntIVATasaBas_Internalname), ",", ".") >= Convert.ToDecimal( 0 )) && ( context.localUtil.CToN( cgiGet( edtRepMntIVATasaBas_Internalname), ",", ".") <= 999999999999999.99m ) )
+			if ( ( context.localUtil.CToN( cgiGet( edtRepMntIVATasaBas_Internalname), ",", ".") >= 0) && ( context.localUtil.CToN( cgiGet( edtRepMntIVATasaBas_Internalname), ",", ".") <= 999999999999999.99m ) )
 			{
 				A125RepMntIVATasaBas = context.localUtil.CToN( cgiGet( edtRepMntIVATasaBas_Internalname), ",", ".");
 			}
@@ -218,7 +218,7 @@ namespace GeneXus.Programs
 				wbErr = true;
 				A125RepMntIVATasaBas = 0;
 			}
-			if ( ( context.localUtil.CToN( cgiGet( edtRepMntIVAOtra_Internalname), ",", ".") >= Convert.ToDecimal( 0 )) && ( context.localUtil.CToN( cgiGet( edtRepMntIVAOtra_Internalname), ",", ".") <= 999999999999999.99m ) )
+			if ( ( context.localUtil.CToN( cgiGet( edtRepMntIVAOtra_Internalname), ",", ".") >= 0) && ( context.localUtil.CToN( cgiGet( edtRepMntIVAOtra_Internalname), ",", ".") <= 999999999999999.99m ) )
 			{
 				A126RepMntIVAOtra = context.localUtil.CToN( cgiGet( edtRepMntIVAOtra_Internalname), ",", ".");
 			}
@@ -233,7 +233,7 @@ namespace GeneXus.Programs
 			}
 			// Rate fields have a much smaller cap, 0 up to 999.999, which is three integer digits
 			// and three decimals. Any amount-sized value typed here is rejected.
-			if ( ( context.localUtil.CToN( cgiGet( edtRepIVATasaMin_Internalname), ",", ".") >= Convert.ToDecimal( 0 )) && ( context.localUtil.CToN( cgiGet( edtRepIVATasaMin_Internalname), ",", ".") <= 999.999m ) )
+			if ( ( context.localUtil.CToN( cgiGet( edtRepIVATasaMin_Internalname), ",", ".") >= 0) && ( context.localUtil.CToN( cgiGet( edtRepIVATasaMin_Internalname), ",", ".") <= 999.999m ) )
 			{
 				A127RepIVATasaMin = context.localUtil.CToN( cgiGet( edtRepIVATasaMin_Internalname), ",", ".");
 			}
@@ -247,7 +247,7 @@ namespace GeneXus.Programs
 				A127RepIVATasaMin = 0;
 			}
 			// This field uses the same 0..999.999 rule as the minimum-rate field above.
-			if ( ( context.localUtil.CToN( cgiGet( edtRepIVATasaBas_Internalname), ",", ".") >= Convert.ToDecimal( 0 )) && ( context.localUtil.CToN( cgiGet( edtRepIVATasaBas_Internalname), ",", ".") <= 999.999m ) )
+			if ( ( context.localUtil.CToN( cgiGet( edtRepIVATasaBas_Internalname), ",", ".") >= 0) && ( context.localUtil.CToN( cgiGet( edtRepIVATasaBas_Internalname), ",", ".") <= 999.999m ) )
 			{
 				A128RepIVATasaBas = context.localUtil.CToN( cgiGet( edtRepIVATasaBas_Internalname), ",", ".");
 			}
@@ -262,7 +262,7 @@ namespace GeneXus.Programs
 			}
 			// The total is checked only against its own range. Nothing here compares it with the
 			// sum of the other amounts.
-			if ( ( context.localUtil.CToN( cgiGet( edtRepTotMntTotal_Internalname), ",", ".") >= Convert.ToDecimal( 0 )) && ( context.localUtil.CToN( cgiGet( edtRepTotMntTotal_Internalname), ",", ".") <= 999999999999999.99m ) )
+			if ( ( context.localUtil.CToN( cgiGet( edtRepTotMntTotal_Internalname), ",", ".") >= 0) && ( context.localUtil.CToN( cgiGet( edtRepTotMntTotal_Internalname), ",", ".") <= 999999999999999.99m ) )
 			{
 				A129RepTotMntTotal = context.localUtil.CToN( cgiGet( edtRepTotMntTotal_Internalname), ",", ".");
 			}
@@ -275,7 +275,7 @@ namespace GeneXus.Programs
 				wbErr = true;
 				A129RepTotMntTotal = 0;
 			}
-			if ( ( context.localUtil.CToN( cgiGet( edtRepTotMntRetenido_Internalname), ",", ".") >= Convert.ToDecimal( 0 )) && ( context.localUtil.CToN( cgiGet( edtRepTotMntRetenido_Internalname), ",", ".") <= 999999999999999.99m ) )
+			if ( ( context.localUtil.CToN( cgiGet( edtRepTotMntRetenido_Internalname), ",", ".") >= 0) && ( context.localUtil.CToN( cgiGet( edtRepTotMntRetenido_Internalname), ",", ".") <= 999999999999999.99m ) )
 			{
 				A130RepTotMntRetenido = context.localUtil.CToN( cgiGet( edtRepTotMntRetenido_Internalname), ",", ".");
 			}
@@ -346,7 +346,7 @@ namespace GeneXus.Programs
 		{
 			nGXsfl_134_idx = (short)(nGXsfl_134_idx+1);
 			// For example, counter 1 with outer suffix "0001" gives "00010001".
-			sGXsfl_134_idx = StringUtil.PadL( StringUtil.LTrim( StringUtil.Str( (decimal)(nGXsfl_134_idx), 4, 0)), (short)(4), "0") + sGXsfl_76_idx;
+			sGXsfl_134_idx = StringUtil.PadL( StringUtil.LTrim( StringUtil.Str( nGXsfl_134_idx, 4, 0)), 4, "0") + sGXsfl_76_idx;
 			edtRDUSerie_Internalname = "RDUSERIE_"+sGXsfl_134_idx;
 			edtRDUNroDesde_Internalname = "RDUNRODESDE_"+sGXsfl_134_idx;
 			edtRDUNroHasta_Internalname = "RDUNROHASTA_"+sGXsfl_134_idx;

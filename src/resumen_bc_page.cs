@@ -48,7 +48,7 @@ namespace GeneXus.Programs
 			while ( nGXsfl_76_idx < nRC_GXsfl_76 )
 			{
 				nGXsfl_76_idx = (short)(nGXsfl_76_idx+1);
-				sGXsfl_76_idx = StringUtil.PadL( StringUtil.LTrim( StringUtil.Str( (decimal)(nGXsfl_76_idx), 4, 0)), (short)(4), "0");
+				sGXsfl_76_idx = StringUtil.PadL( StringUtil.LTrim( StringUtil.Str( nGXsfl_76_idx, 4, 0)), 4, "0");
 				A114RepTpoCmp = (short)(context.localUtil.CToN( cgiGet( "REPTPOCMP_"+sGXsfl_76_idx), ",", "."));
 				nRC_GXsfl_91 = (short)(context.localUtil.CToN( cgiGet( "nRC_GXsfl_91_"+sGXsfl_76_idx), ",", "."));
 				nGXsfl_91_idx = 0;
@@ -128,7 +128,7 @@ namespace GeneXus.Programs
 			{
 				AV13TipoComp = (SdtResumen_BC_TipoComp)AV11Resumen_BC.gxTpr_Tipocomp.Item(i);
 				nGXsfl_76_idx = (short)(nGXsfl_76_idx+1);
-				sGXsfl_76_idx = StringUtil.PadL( StringUtil.LTrim( StringUtil.Str( (decimal)(nGXsfl_76_idx), 4, 0)), (short)(4), "0");
+				sGXsfl_76_idx = StringUtil.PadL( StringUtil.LTrim( StringUtil.Str( nGXsfl_76_idx, 4, 0)), 4, "0");
 				context.WriteHtmlText( "<h2>TipoComp " + AV13TipoComp.gxTpr_Reptpocmp + "</h2>" + GxHidden( "REPTPOCMP_"+sGXsfl_76_idx, AV13TipoComp.gxTpr_Reptpocmp.ToString()) + "<table><tr><th>Fecha</th><th>CodSuc</th><th>" + string.Join( "</th><th>", sAmountTitle) + "</th></tr>");
 				nGXsfl_91_idx = 0;
 				for ( int j = 1 ; j <= AV13TipoComp.gxTpr_Montos.Count ; j++ )
@@ -165,7 +165,7 @@ namespace GeneXus.Programs
 			decimal[] nValues = {AV14Montos.gxTpr_Reptotmntnogrv, AV14Montos.gxTpr_Reptotmntexpyasim, AV14Montos.gxTpr_Reptotmntimpperc, AV14Montos.gxTpr_Reptotmntivaensusp, AV14Montos.gxTpr_Reptotmntivatasamin, AV14Montos.gxTpr_Reptotmntivatasabas, AV14Montos.gxTpr_Reptotmntivaotra,
 				AV14Montos.gxTpr_Repmntivatasamin, AV14Montos.gxTpr_Repmntivatasabas, AV14Montos.gxTpr_Repmntivaotra, AV14Montos.gxTpr_Repivatasamin, AV14Montos.gxTpr_Repivatasabas, AV14Montos.gxTpr_Reptotmnttotal, AV14Montos.gxTpr_Reptotmntretenido};
 			nGXsfl_91_idx = (short)(nGXsfl_91_idx+1);
-			sGXsfl_91_idx = StringUtil.PadL( StringUtil.LTrim( StringUtil.Str( (decimal)(nGXsfl_91_idx), 4, 0)), (short)(4), "0") + sGXsfl_76_idx;
+			sGXsfl_91_idx = StringUtil.PadL( StringUtil.LTrim( StringUtil.Str( nGXsfl_91_idx, 4, 0)), 4, "0") + sGXsfl_76_idx;
 			context.WriteHtmlText( "<tr>");
 			SendCell0215( "REPFECHA", "Z115RepFecha", AV14Montos.gxTpr_Repfecha.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), AV14Montos.gxTpr_Repfecha.ToString("yyyy/MM/dd", CultureInfo.InvariantCulture));
 			SendCell0215( "REPCODSUC", "Z116RepCodSuc", AV14Montos.gxTpr_Repcodsuc.ToString(), AV14Montos.gxTpr_Repcodsuc.ToString());

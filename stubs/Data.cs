@@ -213,7 +213,7 @@ namespace GeneXus.Data.NTier
       public void execute( int cursor, Object[] parms )
       {
          Cursor c = (Cursor)cursors[cursor];
-         c.execute(((GeneXus.Data.GxDataStore)context.GetDataStore("Default")).Connection, parms);
+         c.execute(((GxDataStore)context.GetDataStore("Default")).Connection, parms);
          if (c is ForEachCursor)
             readNext(cursor);
       }
