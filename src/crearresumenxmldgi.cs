@@ -94,7 +94,6 @@ namespace GeneXus.Programs {
          executePrivate();
          aP3_ResumenHistoricoXML=this.AV19ResumenHistoricoXML;
          aP4_errormsg=this.AV20errormsg;
-         aP5_error=this.AV21error;
          return AV21error ;
       }
 
@@ -974,7 +973,6 @@ namespace GeneXus.Programs {
          AV51messages = new GxObjectCollection( context, "Messages.Message", "Genexus", "SdtMessages_Message", "GeneXus.Programs");
          AV52message = new SdtMessages_Message(context);
          AV26CAESerie = "";
-         scmdbuf = "";
          P000C2_A151CAEUtilizadoFecha = new DateTime[] {DateTime.MinValue} ;
          P000C2_A142CAETCFE = new short[1] ;
          P000C2_A1EmpresaId = new long[1] ;
@@ -1109,7 +1107,6 @@ namespace GeneXus.Programs {
       private decimal AV41TotMntTotal ;
       private decimal GXt_decimal3 ;
       private string GXt_char1 ;
-      private string scmdbuf ;
       private DateTime AV11FechaHoraActual ;
       private DateTime AV22ResumenPendienteFecha ;
       private DateTime A151CAEUtilizadoFecha ;
@@ -1212,9 +1209,6 @@ namespace GeneXus.Programs {
       private long[] P000C4_A1EmpresaId ;
       private DateTime[] P000C4_A2FEFechaAlta ;
       private long[] P000C4_A3FECabId ;
-      private string aP3_ResumenHistoricoXML ;
-      private string aP4_errormsg ;
-      private bool aP5_error ;
       [ObjectCollection(ItemType=typeof( SdtMessages_Message ))]
       private IGxCollection AV51messages ;
       private SdtSDT_Rpt_RD AV29SDT_Rpt_RD ;
