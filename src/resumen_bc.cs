@@ -85,7 +85,7 @@ namespace GeneXus.Programs
 			}
 			// The branch code must lie in 0..9999. That range fits in a short, so the cast on the
 			// next line cannot wrap. Out-of-range or negative input is reported and stored as 0.
-			if ( ( context.localUtil.CToN( cgiGet( edtRepCodSuc_Internalname), ",", ".") >= 0) && ( context.localUtil.CToN( cgiGet( edtRepCodSuc_Internalname), ",", ".") <= Convert.ToDecimal( 9999 )) )
+			if ( ( context.localUtil.CToN( cgiGet( edtRepCodSuc_Internalname), ",", ".") >= 0) && ( context.localUtil.CToN( cgiGet( edtRepCodSuc_Internalname), ",", ".") <= 9999) )
 			{
 				A116RepCodSuc = (short)(context.localUtil.CToN( cgiGet( edtRepCodSuc_Internalname), ",", "."));
 			}
